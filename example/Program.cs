@@ -50,9 +50,9 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        var ids = args.Skip(3).Select(a => a.Split('@')[0]).ToList();
         var users = new DataTable("user") { Columns = { "userid", "workgroup" } };
         foreach (var a in args.Skip(3)) users.Rows.Add(a.Split('@'));
+        var ids = users.Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
         SelnoRex_Tools_Interface tool = new ConsoleTool();
         tool.OnGetUserList += (s, e) => tool._SetUserList(users);
         tool.OnGetWorkGroup += (s, e) => tool._SetWorkGroup(users.DefaultView.ToTable("workgroup", true, "workgroup"));
